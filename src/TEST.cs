@@ -1,0 +1,28 @@
+using UnityEngine;
+ 
+public partial class TEST : MonoBehaviour {
+ 
+	public TEST(){
+		hi = 1;
+	}
+ 
+	void Start () {
+ 
+	}
+ 
+	// Update is called once per frame
+	void Update () {
+ 
+		// ta counts frames, so with 60 fps a fireball is emitted about once a second.
+		ta += 1;
+ 
+		if (ta % 60 == 0){
+			GameObject hidamaaa;
+			hidamaaa = (GameObject)Instantiate(honoox,transform.position,Quaternion.identity);
+			hidamaaa.GetComponent<honooX>().speed = 0.18f;
+			// hi flips sign each shot, so kaku alternates between 120 and -120.
+			hidamaaa.GetComponent<honooX>().kaku = 120 * hi;
+			hi *= -1;
+		}
+	}
+}
