@@ -2,6 +2,17 @@ using UnityEngine;
 using UnityEngine.UI;
  
 public partial class A_ZAKOkihon : MonoBehaviour {
+	public GameObject T_kurage_cube;
+	public GameObject baku;
+	public GameObject item;
+	public int life;
+	public AudioClip otoa;
+	GameObject gamen;
+	GameObject bloomjiki;
+	int keitai;
+	int t;
+	int tdame;
+
  
 	int damea = 3;
 	int dameb = 2;

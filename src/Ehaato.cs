@@ -1,6 +1,18 @@
 using UnityEngine;
  
 public partial class Ehaato : MonoBehaviour {
+	public GameObject haato;
+	public GameObject itemmoji;
+	public Texture moji02;
+	public AudioClip otoa;
+	public AudioClip otob;
+	GameObject gamen;
+	GameObject bloomjiki;
+	float kasoku;
+	int life;
+	int patan;
+	int t;
+
  
 	AudioSource audioSource;
  

@@ -1,6 +1,15 @@
 using UnityEngine;
  
 public partial class Ejueru : MonoBehaviour {
+	public GameObject jueru;
+	public GameObject itemmoji;
+	public AudioClip otoa;
+	GameObject gamen;
+	GameObject bloomjiki;
+	float kasoku;
+	int patan;
+	int t;
+
  
 	AudioSource audioSource;
  

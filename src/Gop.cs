@@ -1,6 +1,23 @@
 using UnityEngine;
  
 public partial class Gop : MonoBehaviour {
+	public GameObject Gop0;
+	public GameObject laza;
+	public GameObject baku;
+	public GameObject item;
+	public int ban;
+	public int life;
+	public AudioClip otoa;
+	public AudioClip otobotan;
+	public AudioClip otolaza;
+	GameObject gamen;
+	GameObject siro;
+	GameObject gomori;
+	GameObject bloomjiki;
+	int keitai;
+	int t;
+	int tdame;
+
  
 	float henka = 1f;
 	float kaiten,rx,ry,rz,rolly,rollz;

@@ -1,6 +1,10 @@
 using UnityEngine;
  
 public partial class TEST : MonoBehaviour {
+	public GameObject honoox;
+	int hi;
+	int ta;
+
  
 	public TEST(){
 		hi = 1;

@@ -1,6 +1,46 @@
 using UnityEngine;
 
 public partial class Tbosssc : MonoBehaviour {
+	public GameObject T_boss_cube;
+	public GameObject lazaI;
+	public GameObject tamaa;
+	public GameObject koori;
+	public GameObject baku;
+	public GameObject bakubosu;
+	public GameObject item;
+	public int life;
+	public AudioClip otoa;
+	public AudioClip otobaku;
+	public AudioClip otokoori;
+	public AudioClip otolaza;
+	public AudioClip ototama;
+	AudioSource audioSource;
+	GameObject gamen;
+	GameObject bloomjiki;
+	GameObject kabe;
+	GameObject siro;
+	GameObject kamera;
+	GameObject popset;
+	int damea;
+	int dameb;
+	int keitai;
+	int t;
+	int ta;
+	int te;
+	int tdame;
+	int i;
+	int ii;
+	float kaiten;
+	float kakuT;
+	float kasoku;
+	float kasokuT;
+	float neraiT;
+	float rolly;
+	float xxx;
+	float yyy;
+	bool hassya;
+	bool kuti;
+
 
 	/// <summary>
 	/// Per-hit damage: a shot on layer syotto_a removes 3 life and one on syotto_b removes 2 (see

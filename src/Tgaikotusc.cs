@@ -1,6 +1,31 @@
 using UnityEngine;
 
 public partial class Tgaikotusc : MonoBehaviour {
+	public GameObject T_gai_cube;
+	public GameObject tama;
+	public GameObject baku;
+	public GameObject item;
+	public int life;
+	public AudioClip otoa;
+	AudioSource audioSource;
+	GameObject gamen;
+	GameObject bloomjiki;
+	int damea;
+	int dameb;
+	int keitai;
+	int t;
+	int ta;
+	int tdame;
+	int i;
+	int ran;
+	float kaiten;
+	float kasoku;
+	float kasokuT;
+	float neraiT;
+	float rolly;
+	float xxx;
+	float yyy;
+
 
 	/// <summary>
 	/// Per-hit damage: a shot on layer syotto_a removes 3 life and one on syotto_b removes 2 (see

@@ -2,6 +2,22 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public partial class Tmusisc : MonoBehaviour {
+	public GameObject T_musi_cube;
+	public GameObject lazaM;
+	public GameObject baku;
+	public GameObject item;
+	public int life;
+	public AudioClip otoa;
+	public AudioClip otolaza;
+	AudioSource audioSource;
+	GameObject gamen;
+	GameObject bloomjiki;
+	int keitai;
+	int t;
+	int tdame;
+	float rollx;
+	float yyy;
+
 	int damea = 3;
 	int dameb = 2;
 

@@ -2,6 +2,31 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public partial class Trobosc : MonoBehaviour {
+	public GameObject T_robo_cube;
+	public GameObject tama;
+	public GameObject laza;
+	public GameObject baku;
+	public GameObject item;
+	public int life;
+	public AudioClip otoa;
+	public AudioClip otopi;
+	AudioSource audioSource;
+	GameObject gamen;
+	GameObject bloomjiki;
+	bool henkei;
+	int keitai;
+	int t;
+	int ta;
+	int te;
+	int tdame;
+	int ran;
+	float kaiten;
+	float kakuT;
+	float kasoku;
+	float neraiT;
+	float xxx;
+	float yyy;
+
 	int tb = 40;
 	int hy = 1;
 	int damea = 3;

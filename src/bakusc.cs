@@ -1,6 +1,11 @@
 using UnityEngine;
 
 public partial class bakusc : MonoBehaviour {
+	public int siroT;
+	public int kieT;
+	GameObject siro;
+	int t;
+
 	
 	void Start () {
 		siro = GameObject.Find ("siro");

@@ -1,6 +1,8 @@
 using UnityEngine;
 
 public partial class biruzensc : MonoBehaviour {
+	public int patan;
+
 	
 	void Start () {
 	}

@@ -3,6 +3,11 @@ using UnityEngine.UI;
 using UnityStandardAssets.ImageEffects;
 
 public partial class sirosc : MonoBehaviour {
+	public int patan;
+	float Alpha;
+	float akarusa;
+	GameObject kamera;
+
 	// Use this for initialization
 	public sirosc(){
 		Alpha = 1f;

@@ -1,6 +1,8 @@
 using UnityEngine;
 
 public partial class syottosc : MonoBehaviour {
+	int keitai;
+
 	// Use this for initialization
 	void Start () {
 

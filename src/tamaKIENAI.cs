@@ -1,6 +1,13 @@
 using UnityEngine;
 
 public partial class tamaKIENAI : MonoBehaviour {
+	public float speed;
+	public float kk;
+	public float kaku;
+	float xss;
+	float yss;
+	int t;
+
 
 	// Use this for initialization
 	void Start () {

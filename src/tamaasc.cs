@@ -1,6 +1,12 @@
 using UnityEngine;
 
 public partial class tamaasc : MonoBehaviour {
+	public float speed;
+	public float kk;
+	public float kaku;
+	float xss;
+	float yss;
+
 
 	// Use this for initialization
 	void Start () {

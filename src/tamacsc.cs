@@ -1,6 +1,15 @@
 using UnityEngine;
 
 public partial class tamacsc : MonoBehaviour {
+	public float speed;
+	public float kk;
+	public float kaku;
+	float life;
+	int damea;
+	int dameb;
+	float xss;
+	float yss;
+
 
 	// Use this for initialization
 	public tamacsc(){

@@ -1,6 +1,61 @@
 using UnityEngine;
 
 public partial class teki_gomorisc : MonoBehaviour {
+	public GameObject gomori;
+	public GameObject gomoripar;
+	public GameObject Tken;
+	public GameObject tamaa;
+	public GameObject tamab;
+	public GameObject tamax;
+	public GameObject tamamage;
+	public GameObject lazaD;
+	public GameObject lazaO;
+	public GameObject bakudan;
+	public GameObject honoox;
+	public GameObject kurage;
+	public GameObject kurageko;
+	public GameObject gop;
+	public GameObject bakubosu;
+	public GameObject bakupaa;
+	public AudioClip otoa;
+	public AudioClip otohi;
+	public AudioClip otolaza;
+	public AudioClip otopi;
+	public AudioClip ototama;
+	public AudioClip ototame;
+	public int keitai;
+	public int patan;
+	public int t;
+	public int te;
+	public int kazu;
+	AudioSource audioSource;
+	GameObject gamen;
+	GameObject bloomjiki;
+	GameObject kabe;
+	GameObject siro;
+	GameObject kamera;
+	GameObject popset;
+	GameObject biru_zentai;
+	int damea;
+	int dameb;
+	int life;
+	int hi;
+	int i;
+	int ii;
+	int ta;
+	int tdame;
+	int ran;
+	float kaiten;
+	float kakuT;
+	float kakuTT;
+	float kasoku;
+	float kasokuT;
+	float neraiT;
+	float rollx;
+	float rolly;
+	float xxx;
+	float yyy;
+
 	
 	/// <summary>
 	/// Per-hit damage for the two shot layers, a starting direction for alternating spawns, and the

@@ -2,6 +2,11 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public partial class tekiup : MonoBehaviour {
+	public GameObject bloomjiki;
+	public GameObject yousei;
+	public bool kaisi;
+	int t;
+
 	// Use this for initialization
 	void Start () {
 		

@@ -2,6 +2,9 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public partial class tenmetusc : MonoBehaviour {
+	public bool ten;
+	int t;
+
 	// Use this for initialization
 	void Start () {
 		

@@ -2,6 +2,19 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public partial class tensuusc : MonoBehaviour {
+	public int suuji;
+	public int henka;
+	public Texture kazu0;
+	public Texture kazu1;
+	public Texture kazu2;
+	public Texture kazu3;
+	public Texture kazu4;
+	public Texture kazu5;
+	public Texture kazu6;
+	public Texture kazu7;
+	public Texture kazu8;
+	public Texture kazu9;
+
 	// Use this for initialization
 	void Start () {
 		

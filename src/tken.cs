@@ -2,6 +2,28 @@ using UnityEngine;
 
 public partial class Tken : MonoBehaviour
 {
+    public GameObject G_ken;
+    public GameObject tamab;
+    public GameObject lazak;
+    public GameObject bakuA;
+    public GameObject item;
+    public int ban;
+    public int life;
+    public AudioClip otoa;
+    public AudioClip otolaza;
+    public AudioClip ototama;
+    AudioSource audioSource;
+    GameObject gamen;
+    GameObject siro;
+    GameObject gomori;
+    int damea;
+    int dameb;
+    int keitai;
+    int t;
+    int ta;
+    int tdame;
+    float rollz;
+
     /// <summary>
     /// Shot-type A does 3 damage per hit and shot-type B does 2; OnTriggerEnter subtracts these
     /// from life.

@@ -2,6 +2,20 @@ using UnityEngine;
 
 public partial class Tkurage : MonoBehaviour
 {
+    public GameObject T_kurage_cube;
+    public GameObject baku;
+    public GameObject item;
+    public int life;
+    public AudioClip otoa;
+    AudioSource audioSource;
+    GameObject gamen;
+    GameObject gomori;
+    int damea;
+    int dameb;
+    int keitai;
+    int t;
+    int tdame;
+
     /// <summary>
     /// Same damage values as the other enemies: 3 from type A shots, 2 from type B.
     /// </summary>

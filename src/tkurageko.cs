@@ -2,6 +2,24 @@ using UnityEngine;
 
 public partial class Tkurageko : MonoBehaviour
 {
+    public GameObject T_kurage_cube;
+    public GameObject baku;
+    public int life;
+    public AudioClip otoa;
+    AudioSource audioSource;
+    GameObject gamen;
+    GameObject bloomjiki;
+    GameObject gomori;
+    int damea;
+    int dameb;
+    int keitai;
+    int t;
+    int te;
+    int tdame;
+    float kasoku;
+    float nerai;
+    float ry;
+
     /// <summary>
     /// Damage per hit: 3 from type A shots, 2 from type B.
     /// </summary>

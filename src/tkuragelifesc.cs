@@ -2,6 +2,25 @@ using UnityEngine;
 
 public partial class Tkuragelifesc : MonoBehaviour
 {
+    public GameObject T_kuragel_cube;
+    public GameObject baku;
+    public GameObject item;
+    public int life;
+    public AudioClip otoa;
+    AudioSource audioSource;
+    GameObject gamen;
+    GameObject bloomjiki;
+    int damea;
+    int dameb;
+    int keitai;
+    int t;
+    int tdame;
+    float kaiten;
+    float kasoku;
+    float rolly;
+    float xxx;
+    float yyy;
+
     /// <summary>
     /// Damage per hit: 3 from type A shots, 2 from type B.
     /// </summary>

@@ -2,6 +2,30 @@ using UnityEngine;
 
 public partial class Tmedamasc : MonoBehaviour
 {
+    public GameObject T_medama_cube;
+    public GameObject tama;
+    public GameObject baku;
+    public GameObject item;
+    public int ban;
+    public int life;
+    public AudioClip otoa;
+    AudioSource audioSource;
+    GameObject gamen;
+    GameObject bloomjiki;
+    int damea;
+    int dameb;
+    int hx;
+    int keitai;
+    int t;
+    int ta;
+    int tdame;
+    int ran;
+    float kaiten;
+    float kasoku;
+    float neraiT;
+    float xxx;
+    float yyy;
+
     /// <summary>
     /// hx is the horizontal direction sign, set again in state 0 from the spawn side; damage per
     /// hit is 3 for type A, 2 for type B.

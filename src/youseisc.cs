@@ -1,6 +1,12 @@
 using UnityEngine;
 
 public partial class youseisc : MonoBehaviour {
+	GameObject gamen;
+	float kasoku;
+	int ran;
+	int t;
+	int te;
+
 	// Use this for initialization
 	void Start () {
 		gamen = GameObject.Find ("gamen");
