@@ -1,6 +1,6 @@
 // Stand-in for Unity's player loop: keeps the live objects and runs one frame at a time for the host.
 // A frame: Start for new scripts, Update for each enabled script of an active object in creation order, then
-// trigger messages, then the objects destroyed in the frame leave.
+// trigger messages (for objects made before this frame), then the objects destroyed in the frame leave.
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -148,7 +148,7 @@ namespace UnityEngine
 			var mins = new List<Vector3> ();
 			var maxs = new List<Vector3> ();
 			foreach (GameObject o in objects) {
-				if (!o.activeInHierarchy)
+				if (!o.activeInHierarchy || o.born == frameCount)
 					continue;
 				foreach (Component c in o.components) {
 					if (c is Collider col && col.enabled) {

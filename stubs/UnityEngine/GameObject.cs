@@ -7,6 +7,8 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component> ();
 		internal bool active = true;
+		// The frame it was made in; it joins the trigger tests from the next frame, after its Start.
+		internal int born = EngineLoop.frameCount;
 		public int layer;
 
 		internal GameObject () { }
