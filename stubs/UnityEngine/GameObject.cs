@@ -29,7 +29,6 @@ namespace UnityEngine
 
 		public Transform transform { get { return (Transform)components [0]; } }
 		public GameObject gameObject { get { return this; } }
-		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy {
 			get { return active && !destroyed && (transform.parentT == null || transform.parentT.gameObject.activeInHierarchy); }
 		}

@@ -11,8 +11,6 @@ namespace UnityEngine
 		internal bool destroyed;
 		public string name;
 
-		public override string ToString () { return name; }
-
 		// Copies the object with its children and components. Fields are copied, and those that point into the
 		// copied tree point at the copies. The copy is named "name(Clone)"; its Awake runs now, its Start before
 		// its first Update.
