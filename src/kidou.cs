@@ -202,9 +202,9 @@ public class kidou {
 
 		// The ice block of the mid boss flies left and can be shot down.
 		GameObject koori = kata ("koori", "teki");
-		tamacsc ko_ri = koori.AddComponent<tamacsc> ();
-		ko_ri.kaku = 180f;
-		ko_ri.speed = 0.08f;
+		tamacsc kori = koori.AddComponent<tamacsc> ();
+		kori.kaku = 180f;
+		kori.speed = 0.08f;
 		koori.AddComponent<SphereCollider> ().radius = 0.4f;
 
 		// The charge gadget of the final boss, only seen.
