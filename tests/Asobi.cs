@@ -46,7 +46,7 @@ public class Asobi {
 		return n;
 	}
 
-	protected GameObject popset { get { return c.popset; } }
+	protected GameObject popset { get { return GameObject.Find ("popset(Clone)"); } }
 
 	protected GameObject kata (string name) {
 		return F<GameObject> (c.popset.GetComponent<popsetsc> (), name);
