@@ -11,7 +11,7 @@ public class BossTests : Asobi {
 
 	public BossTests () {
 		jiki = round ();
-		ps = GameObject.Find ("popset(Clone)").GetComponent<popsetsc> ();
+		ps = popset.GetComponent<popsetsc> ();
 		ps.speed = 0f;
 	}
 

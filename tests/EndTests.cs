@@ -5,7 +5,7 @@ using Xunit;
 // Losing (continue or not) and winning (results and rank).
 public class EndTests : Asobi {
 
-	void make () {
+	void makeru () {
 		c.life = 1;
 		GameObject jiki = GameObject.Find ("bloomjiki(Clone)");
 		dasu (kata ("zako"), jiki.transform.position.x, jiki.transform.position.y);
@@ -21,7 +21,7 @@ public class EndTests : Asobi {
 	[Fact]
 	public void WithoutTheFinalBossALossShowsGameOverTheEndingAndTheTitle () {
 		round ();
-		make ();
+		makeru ();
 		Assert.Null (GameObject.Find ("bloomjiki(Clone)"));
 		Assert.Equal (0, kazu ("A_ZAKO(Clone)"));
 		Assert.Equal (70, c.dankai);
@@ -38,7 +38,7 @@ public class EndTests : Asobi {
 	public void ContinueYesStartsANewRoundAtTheFinalBoss () {
 		round ();
 		c.kon = true;
-		make ();
+		makeru ();
 		susumu (12);
 		Assert.Equal (56, c.dankai);
 		Assert.True (miseru (c.konhaato));
@@ -61,7 +61,7 @@ public class EndTests : Asobi {
 	public void ContinueNoShowsGameOver () {
 		round ();
 		c.kon = true;
-		make ();
+		makeru ();
 		susumu (12);
 		susumu (1, "left");
 		susumu (1, "z");

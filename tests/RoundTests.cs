@@ -12,7 +12,7 @@ public class RoundTests : Asobi {
 		susumu (50);
 		Assert.Equal (4, kazu ("yousei(Clone)"));
 		var mieta = new List<string> ();
-		popsetsc ps = GameObject.Find ("popset(Clone)").GetComponent<popsetsc> ();
+		popsetsc ps = popset.GetComponent<popsetsc> ();
 		for (int f = 0; f < 3000 && !mieta.Contains ("gomori(Clone)"); f++) {
 			c.life = 10;
 			susumu (1);
