@@ -182,7 +182,9 @@ public partial class Tken : MonoBehaviour
                     keitai = 10;
                 }
 
-                GetComponent<Transform>().localRotation = Quaternion.Euler(new Vector3(0f, 0f, rollz));
+                // The roll turns the piece after the flip from Start, which the lower piece (ban -1) keeps.
+                GetComponent<Transform>().localRotation = Quaternion.Euler(new Vector3(0f, 0f, rollz))
+                    * Quaternion.Euler(new Vector3(ban == -1 ? 180f : 0f, 0f, 0f));
 
                 // Death and parent-release checks repeat those in state 10 so they still apply in
                 // the middle of a laser sweep.

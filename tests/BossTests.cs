@@ -65,6 +65,16 @@ public class BossTests : Asobi {
 		Assert.Equal (new[] { 1, 5, 10, 15, 16, 10, 15, 16, 10, 15, 16, 10, 15, 16, 18, 19, 20, 29, 30, 40, 19, 20, 29, 30, 40, 19, 20, 29, 30, 40, 80 }, keitai.ToArray ());
 	}
 
+	[Fact]
+	public void TheLowerTkenStaysUpsideDownThroughItsLaserSweep () {
+		teki_gomorisc gomori = dasu (kata ("gomori"), -30f, 4f).GetComponent<teki_gomorisc> ();
+		Assert.True (matu (gomori, () => gomori.keitai == 10, 400));
+		Tken sita = System.Array.Find (Object.FindObjectsOfType<Tken> (), k => k.ban == -1);
+		Assert.True (matu (sita, () => F<int> (sita, "keitai") == 11, 600));
+		Assert.True (matu (sita, () => F<int> (sita, "keitai") == 10, 400));
+		Assert.Equal (-1f, (sita.transform.rotation * new Vector3 (0f, 1f, 0f)).y, 4);
+	}
+
 	// Shoots at the target every other frame until the condition holds.
 	bool uti (MonoBehaviour sc, GameObject teki, System.Func<bool> joken, int frames) {
 		int f = 0;
