@@ -20,7 +20,7 @@ public partial class youseisc : MonoBehaviour {
 		if (t == 1) {
 			ran = Random.Range (2, 6);
 		}
-		if (gamen.GetComponent<canvassc> ().dankai != 40) {
+		if (gamen.GetComponent<canvassc> ().dankai < 40) {
 			kasoku += 0.0008f;
 			// ran / 2 is integer division: 2 or 3 gives 1, 4 or 5 gives 2, so it never divides by
 			// zero.

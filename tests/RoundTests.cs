@@ -38,6 +38,17 @@ public class RoundTests : Asobi {
 	}
 
 	[Fact]
+	public void AFairyMovesOnceAFrameAfterTheRoundIsOver () {
+		round ();
+		susumu (52);
+		youseisc yousei = GameObject.Find ("yousei(Clone)").GetComponent<youseisc> ();
+		c.dankai = 70;
+		float x = yousei.transform.position.x;
+		susumu (1);
+		Assert.Equal (x - 0.1f + F<float> (yousei, "kasoku"), yousei.transform.position.x, 4);
+	}
+
+	[Fact]
 	public void AContinueStartsAtTheFinalBoss () {
 		c.kon = true;
 		round ();
