@@ -788,7 +788,7 @@ public partial class teki_gomorisc : MonoBehaviour {
 							kasokuT += 0.05f;
 							ta = 0;
 						}
-						kasokuT = kasokuT;
+						kasokuT = 0;
 					}
 				if (kazu >= 3 && ta % 100 == 0){
 					Vector2 tpos = (Vector2)transform.position;
