@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
  
-public partial class A_ZAKOkihon : MonoBehaviour {
+public class A_ZAKOkihon : MonoBehaviour {
 	public GameObject T_kurage_cube;
 	public GameObject baku;
 	public GameObject item;

@@ -1,6 +1,6 @@
 using UnityEngine;
  
-public partial class Ehaato : MonoBehaviour {
+public class Ehaato : MonoBehaviour {
 	public GameObject haato;
 	public GameObject itemmoji;
 	public Texture moji02;

@@ -1,6 +1,6 @@
 using UnityEngine;
  
-public partial class Ejueru : MonoBehaviour {
+public class Ejueru : MonoBehaviour {
 	public GameObject jueru;
 	public GameObject itemmoji;
 	public AudioClip otoa;

@@ -1,6 +1,6 @@
 using UnityEngine;
  
-public partial class Gop : MonoBehaviour {
+public class Gop : MonoBehaviour {
 	public GameObject Gop0;
 	public GameObject laza;
 	public GameObject baku;

@@ -1,6 +1,6 @@
 using UnityEngine;
  
-public partial class TEST : MonoBehaviour {
+public class TEST : MonoBehaviour {
 	public GameObject honoox;
 	int hi;
 	int ta;

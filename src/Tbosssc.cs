@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Tbosssc : MonoBehaviour {
+public class Tbosssc : MonoBehaviour {
 	public GameObject T_boss_cube;
 	public GameObject lazaI;
 	public GameObject tamaa;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Tgaikotusc : MonoBehaviour {
+public class Tgaikotusc : MonoBehaviour {
 	public GameObject T_gai_cube;
 	public GameObject tama;
 	public GameObject baku;

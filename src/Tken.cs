@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Tken : MonoBehaviour
+public class Tken : MonoBehaviour
 {
     public GameObject G_ken;
     public GameObject tamab;

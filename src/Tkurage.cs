@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Tkurage : MonoBehaviour
+public class Tkurage : MonoBehaviour
 {
     public GameObject T_kurage_cube;
     public GameObject baku;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Tkurageko : MonoBehaviour
+public class Tkurageko : MonoBehaviour
 {
     public GameObject T_kurage_cube;
     public GameObject baku;

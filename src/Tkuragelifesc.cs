@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Tkuragelifesc : MonoBehaviour
+public class Tkuragelifesc : MonoBehaviour
 {
     public GameObject T_kuragel_cube;
     public GameObject baku;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Tmedamasc : MonoBehaviour
+public class Tmedamasc : MonoBehaviour
 {
     public GameObject T_medama_cube;
     public GameObject tama;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class Tmusisc : MonoBehaviour {
+public class Tmusisc : MonoBehaviour {
 	public GameObject T_musi_cube;
 	public GameObject lazaM;
 	public GameObject baku;

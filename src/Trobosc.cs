@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class Trobosc : MonoBehaviour {
+public class Trobosc : MonoBehaviour {
 	public GameObject T_robo_cube;
 	public GameObject tama;
 	public GameObject laza;

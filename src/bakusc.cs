@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class bakusc : MonoBehaviour {
+public class bakusc : MonoBehaviour {
 	public int siroT;
 	public int kieT;
 	GameObject siro;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class biruzensc : MonoBehaviour {
+public class biruzensc : MonoBehaviour {
 	public int patan;
 
 	

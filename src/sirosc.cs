@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityStandardAssets.ImageEffects;
 
-public partial class sirosc : MonoBehaviour {
+public class sirosc : MonoBehaviour {
 	public int patan;
 	float Alpha;
 	float akarusa;

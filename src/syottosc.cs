@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class syottosc : MonoBehaviour {
+public class syottosc : MonoBehaviour {
 	int keitai;
 
 	// Use this for initialization

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class tamaKIENAI : MonoBehaviour {
+public class tamaKIENAI : MonoBehaviour {
 	public float speed;
 	public float kk;
 	public float kaku;

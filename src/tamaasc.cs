@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class tamaasc : MonoBehaviour {
+public class tamaasc : MonoBehaviour {
 	public float speed;
 	public float kk;
 	public float kaku;

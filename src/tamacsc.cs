@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class tamacsc : MonoBehaviour {
+public class tamacsc : MonoBehaviour {
 	public float speed;
 	public float kk;
 	public float kaku;

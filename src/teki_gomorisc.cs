@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class teki_gomorisc : MonoBehaviour {
+public class teki_gomorisc : MonoBehaviour {
 	public GameObject gomori;
 	public GameObject gomoripar;
 	public GameObject Tken;

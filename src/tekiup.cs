@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class tekiup : MonoBehaviour {
+public class tekiup : MonoBehaviour {
 	public GameObject bloomjiki;
 	public GameObject yousei;
 	public bool kaisi;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class tenmetusc : MonoBehaviour {
+public class tenmetusc : MonoBehaviour {
 	public bool ten;
 	int t;
 

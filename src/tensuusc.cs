@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class tensuusc : MonoBehaviour {
+public class tensuusc : MonoBehaviour {
 	public int suuji;
 	public int henka;
 	public Texture kazu0;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class youseisc : MonoBehaviour {
+public class youseisc : MonoBehaviour {
 	GameObject gamen;
 	float kasoku;
 	int ran;
