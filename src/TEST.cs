@@ -2,13 +2,9 @@ using UnityEngine;
  
 public class TEST : MonoBehaviour {
 	public GameObject honoox;
-	int hi;
+	int hi = 1;
 	int ta;
 
- 
-	public TEST(){
-		hi = 1;
-	}
  
 	void Start () {
  

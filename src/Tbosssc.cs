@@ -21,8 +21,8 @@ public class Tbosssc : MonoBehaviour {
 	GameObject siro;
 	GameObject kamera;
 	GameObject popset;
-	int damea;
-	int dameb;
+	int damea = 3;
+	int dameb = 2;
 	int keitai;
 	int t;
 	int ta;
@@ -41,16 +41,6 @@ public class Tbosssc : MonoBehaviour {
 	bool hassya;
 	bool kuti;
 
-
-	/// <summary>
-	/// Per-hit damage: a shot on layer syotto_a removes 3 life and one on syotto_b removes 2 (see
-	/// OnTriggerEnter).
-	/// </summary>
-	public Tbosssc()
-	{
-		damea = 3;
-		dameb = 2;
-	}
 
 	void Start () {
 		audioSource = gameObject.GetComponent<AudioSource>();

@@ -10,8 +10,8 @@ public class Tgaikotusc : MonoBehaviour {
 	AudioSource audioSource;
 	GameObject gamen;
 	GameObject bloomjiki;
-	int damea;
-	int dameb;
+	int damea = 3;
+	int dameb = 2;
 	int keitai;
 	int t;
 	int ta;
@@ -26,16 +26,6 @@ public class Tgaikotusc : MonoBehaviour {
 	float xxx;
 	float yyy;
 
-
-	/// <summary>
-	/// Per-hit damage: a shot on layer syotto_a removes 3 life and one on syotto_b removes 2 (see
-	/// OnTriggerEnter).
-	/// </summary>
-	public Tgaikotusc()
-	{
-		damea = 3;
-		dameb = 2;
-	}
 
 	void Start () {
 

@@ -16,23 +16,13 @@ public class Tken : MonoBehaviour
     GameObject gamen;
     GameObject siro;
     GameObject gomori;
-    int damea;
-    int dameb;
+    int damea = 3;
+    int dameb = 2;
     int keitai;
     int t;
     int ta;
     int tdame;
     float rollz;
-
-    /// <summary>
-    /// Shot-type A does 3 damage per hit and shot-type B does 2; OnTriggerEnter subtracts these
-    /// from life.
-    /// </summary>
-    public Tken()
-    {
-        damea = 3;
-        dameb = 2;
-    }
 
     void Start()
     {

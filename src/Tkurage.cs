@@ -10,20 +10,11 @@ public class Tkurage : MonoBehaviour
     AudioSource audioSource;
     GameObject gamen;
     GameObject gomori;
-    int damea;
-    int dameb;
+    int damea = 3;
+    int dameb = 2;
     int keitai;
     int t;
     int tdame;
-
-    /// <summary>
-    /// Same damage values as the other enemies: 3 from type A shots, 2 from type B.
-    /// </summary>
-    public Tkurage()
-    {
-        damea = 3;
-        dameb = 2;
-    }
 
     void Start()
     {

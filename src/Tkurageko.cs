@@ -10,8 +10,8 @@ public class Tkurageko : MonoBehaviour
     GameObject gamen;
     GameObject bloomjiki;
     GameObject gomori;
-    int damea;
-    int dameb;
+    int damea = 3;
+    int dameb = 2;
     int keitai;
     int t;
     int te;
@@ -19,15 +19,6 @@ public class Tkurageko : MonoBehaviour
     float kasoku;
     float nerai;
     float ry;
-
-    /// <summary>
-    /// Damage per hit: 3 from type A shots, 2 from type B.
-    /// </summary>
-    public Tkurageko()
-    {
-        damea = 3;
-        dameb = 2;
-    }
 
     void Start()
     {

@@ -10,8 +10,8 @@ public class Tkuragelifesc : MonoBehaviour
     AudioSource audioSource;
     GameObject gamen;
     GameObject bloomjiki;
-    int damea;
-    int dameb;
+    int damea = 3;
+    int dameb = 2;
     int keitai;
     int t;
     int tdame;
@@ -20,15 +20,6 @@ public class Tkuragelifesc : MonoBehaviour
     float rolly;
     float xxx;
     float yyy;
-
-    /// <summary>
-    /// Damage per hit: 3 from type A shots, 2 from type B.
-    /// </summary>
-    public Tkuragelifesc()
-    {
-        damea = 3;
-        dameb = 2;
-    }
 
     void Start()
     {

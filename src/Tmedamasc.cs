@@ -12,9 +12,9 @@ public class Tmedamasc : MonoBehaviour
     AudioSource audioSource;
     GameObject gamen;
     GameObject bloomjiki;
-    int damea;
-    int dameb;
-    int hx;
+    int damea = 3;
+    int dameb = 2;
+    int hx = 1;
     int keitai;
     int t;
     int ta;
@@ -26,16 +26,6 @@ public class Tmedamasc : MonoBehaviour
     float xxx;
     float yyy;
 
-    /// <summary>
-    /// hx is the horizontal direction sign, set again in state 0 from the spawn side; damage per
-    /// hit is 3 for type A, 2 for type B.
-    /// </summary>
-    public Tmedamasc()
-    {
-        hx = 1;
-        damea = 3;
-        dameb = 2;
-    }
     void Start()
     {
         audioSource = gameObject.GetComponent<AudioSource>();

@@ -4,15 +4,11 @@ using UnityStandardAssets.ImageEffects;
 
 public class sirosc : MonoBehaviour {
 	public int patan;
-	float Alpha;
-	float akarusa;
+	float Alpha = 1f;
+	float akarusa = 1f;
 	GameObject kamera;
 
 	// Use this for initialization
-	public sirosc(){
-		Alpha = 1f;
-		akarusa = 1f;
-	}
 	void Start () {
 		kamera = GameObject.Find("kamera");
 	}

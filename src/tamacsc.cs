@@ -4,19 +4,14 @@ public class tamacsc : MonoBehaviour {
 	public float speed;
 	public float kk;
 	public float kaku;
-	float life;
-	int damea;
-	int dameb;
+	float life = 5f;
+	int damea = 3;
+	int dameb = 2;
 	float xss;
 	float yss;
 
 
 	// Use this for initialization
-	public tamacsc(){
-		life = 5f;
-		damea = 3;
-		dameb = 2;
-	}
 	void Start () {
 	
 	}

@@ -36,10 +36,10 @@ public class teki_gomorisc : MonoBehaviour {
 	GameObject kamera;
 	GameObject popset;
 	GameObject biru_zentai;
-	int damea;
-	int dameb;
-	int life;
-	int hi;
+	int damea = 3;
+	int dameb = 2;
+	int life = 10000;
+	int hi = 1;
 	int i;
 	int ii;
 	int ta;
@@ -56,17 +56,6 @@ public class teki_gomorisc : MonoBehaviour {
 	float xxx;
 	float yyy;
 
-	
-	/// <summary>
-	/// Per-hit damage for the two shot layers, a starting direction for alternating spawns, and the
-	/// starting health.
-	/// </summary>
-	public teki_gomorisc(){
-		damea = 3;
-		dameb = 2;
-		hi = 1;	
-		life = 10000;
-	}
 	
 	/// <summary>
 	/// Scene objects are looked up by name once; if any is missing, later GetComponent calls on it
