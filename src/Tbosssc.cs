@@ -118,10 +118,10 @@ public class Tbosssc : MonoBehaviour {
 			kaiten = kaiten + 1.5f;
 	
 			float r0 = 1.0f;
-			// 0.017453292 is pi/180 and converts degrees to radians. With a 1.5 step, reaching 720
-			// takes 480 frames, two full turns on an ellipse with x radius 1 and y radius 1.5.
-			float x0 = r0 * Mathf.Cos (0.017453292f * kaiten) + xxx -1;
-			float y0 = 1.5f * Mathf.Sin (0.017453292f * kaiten) + yyy;
+			// With a 1.5 step, reaching 720 takes 480 frames, two full turns on an ellipse with x
+			// radius 1 and y radius 1.5.
+			float x0 = r0 * Mathf.Cos (Mathf.Deg2Rad * kaiten) + xxx -1;
+			float y0 = 1.5f * Mathf.Sin (Mathf.Deg2Rad * kaiten) + yyy;
 
 			GetComponent<Transform> ().localPosition = new Vector3 (x0, y0, 0);
 			if (kaiten >= 720) {
@@ -385,8 +385,8 @@ public class Tbosssc : MonoBehaviour {
 			kaiten += 1.5f;
 			// This is the same two-turn (720 degree) loop as phase 10, but on a narrow ellipse
 			// with x radius 0.5 and y radius 2.
-			float x = r * Mathf.Cos (0.017453292f * kaiten) + xxx -0.5f;
-			float y = 2 * Mathf.Sin (0.017453292f * kaiten) + yyy;
+			float x = r * Mathf.Cos (Mathf.Deg2Rad * kaiten) + xxx -0.5f;
+			float y = 2 * Mathf.Sin (Mathf.Deg2Rad * kaiten) + yyy;
 
 			GetComponent<Transform> ().localPosition = new Vector3 (x, y, 0);
 			if (kaiten >= 720) {

@@ -81,8 +81,8 @@ public class Tgaikotusc : MonoBehaviour {
 			kaiten -= 2.5f;
 			// kaiten decreases, so the circle turns clockwise. It leaves once kaiten passes -810,
 			// which is 324 frames or 2.25 turns.
-			float x0 = r0 * Mathf.Cos (0.017453292f * kaiten) + xxx - 1;
-			float y0 = r1 * Mathf.Sin (0.017453292f * kaiten) + yyy;
+			float x0 = r0 * Mathf.Cos (Mathf.Deg2Rad * kaiten) + xxx - 1;
+			float y0 = r1 * Mathf.Sin (Mathf.Deg2Rad * kaiten) + yyy;
 
 			GetComponent<Transform> ().localPosition = new Vector3 (x0, y0, 0);
 			if (kaiten < -810) {
@@ -131,8 +131,8 @@ public class Tgaikotusc : MonoBehaviour {
 			// yyy serves only as a frame counter here, running to -540, which is 540 frames of
 			// orbiting.
 			yyy-=1;
-			float x1 = r2 * Mathf.Cos (0.017453292f * kaiten) ;
-			float y1 = r3 * Mathf.Sin (0.017453292f * kaiten) ;
+			float x1 = r2 * Mathf.Cos (Mathf.Deg2Rad * kaiten) ;
+			float y1 = r3 * Mathf.Sin (Mathf.Deg2Rad * kaiten) ;
 			if (kaiten <= -360) {
 				kaiten = 0;
 			}

@@ -104,8 +104,8 @@ public class Trobosc : MonoBehaviour {
 				const float l = 0f;		//中心からの距離(半径)
 				const float m = 2f;		//y座標幅調整用
 				kaiten += 0.5f * hy;	//回転
-				float v1 = l * Mathf.Cos(0.017453292f * (kaiten)) + xxx;	//初期位置を中心に回転
-				float v2 = m * Mathf.Sin(0.017453292f * (kaiten)) + yyy;
+				float v1 = l * Mathf.Cos(Mathf.Deg2Rad * kaiten) + xxx;	//初期位置を中心に回転
+				float v2 = m * Mathf.Sin(Mathf.Deg2Rad * kaiten) + yyy;
 				GetComponent<Transform>().localPosition = new Vector3(v1, v2, 1.5f);
 				xxx -= 0.004f;
 				ta++;

@@ -21,9 +21,9 @@ public class honooX : MonoBehaviour {
 		rollz -= 3f;
 		GetComponent<Transform> ().localRotation = Quaternion.Euler (new Vector3 (0f, 0f, rollz));
 
-		// kaku is in degrees; 3.1415927/180 converts it to radians for Cos and Sin.
-		xss = Mathf.Cos (kaku * 3.1415927f / 180f) * speed;
-		yss = Mathf.Sin (kaku * 3.1415927f / 180f) * speed;
+		// kaku is in degrees; PI/180 converts it to radians for Cos and Sin.
+		xss = Mathf.Cos (kaku * Mathf.PI / 180f) * speed;
+		yss = Mathf.Sin (kaku * Mathf.PI / 180f) * speed;
 
 		GetComponent<Transform>().localPosition += new Vector3(xss,yss,0f);
 
