@@ -89,8 +89,8 @@ public class Ehaato : MonoBehaviour {
 			itemmoji.GetComponent<MeshRenderer>().enabled = true;
 			// 解説：表示オブジェクトを非表示にして自機の位置へ移動する。
 			haato.GetComponent<MeshRenderer>().enabled =false;
-			ParticleSystem ps1 = GetComponent<ParticleSystem>();ps1.enableEmission =false;
-			ParticleSystem ps2 = haato.GetComponent<ParticleSystem>();ps2.enableEmission =false;
+			GetComponent<ParticleSystem>().enableEmission = false;
+			haato.GetComponent<ParticleSystem>().enableEmission = false;
  
 			GetComponent<Transform>().localPosition =bloomjiki.GetComponent<Transform>().localPosition;
 			transform.Translate(0f,0f,0.5f);

@@ -67,7 +67,7 @@ public class Ejueru : MonoBehaviour {
 			itemmoji.GetComponent<MeshRenderer>().enabled = true;
 			// 解説：表示オブジェクトを非表示にして自機の位置へ移動する。
 			jueru.GetComponent<MeshRenderer>().enabled =false;
-			ParticleSystem ps1 = jueru.GetComponent<ParticleSystem>();ps1.enableEmission =false;
+			jueru.GetComponent<ParticleSystem>().enableEmission = false;
  
 			// Moving to the ship's position and forward 0.5 in z shows the bonus text at the ship
 			// and in front of it.

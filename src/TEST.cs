@@ -17,8 +17,7 @@ public class TEST : MonoBehaviour {
 		ta += 1;
  
 		if (ta % 60 == 0){
-			GameObject hidamaaa;
-			hidamaaa = (GameObject)Instantiate(honoox,transform.position,Quaternion.identity);
+			GameObject hidamaaa = (GameObject)Instantiate(honoox,transform.position,Quaternion.identity);
 			hidamaaa.GetComponent<honooX>().speed = 0.18f;
 			// hi flips sign each shot, so kaku alternates between 120 and -120.
 			hidamaaa.GetComponent<honooX>().kaku = 120 * hi;

@@ -242,28 +242,28 @@ public class Tken : MonoBehaviour
                 // passes 65.
                 if (t == 2)
                 {
-                    GameObject baku = (GameObject)Instantiate(
+                    Instantiate(
                         bakuA, transform.position + new Vector3(1.0f, 0.5f, 0f),
                         Quaternion.identity);
                 }
 
                 if (t == 32)
                 {
-                    GameObject baku = (GameObject)Instantiate(
+                    Instantiate(
                         bakuA, transform.position + new Vector3(-1.0f, -1.5f, 0f),
                         Quaternion.identity);
                 }
 
                 if (t == 62)
                 {
-                    GameObject baku = (GameObject)Instantiate(
+                    Instantiate(
                         bakuA, transform.position + new Vector3(0f, 0f, 0f),
                         Quaternion.identity);
                 }
 
                 if (t > 65)
                 {
-                    GameObject itempu = (GameObject)Instantiate(
+                    Instantiate(
                         item, transform.position, Quaternion.identity);
                     Object.Destroy(this.gameObject);
                 }

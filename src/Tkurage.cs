@@ -119,7 +119,7 @@ public class Tkurage : MonoBehaviour
 
                 if (t > 65)
                 {
-                    GameObject itempu = (GameObject)Instantiate(
+                    Instantiate(
                         item, transform.position, Quaternion.identity);
                     Object.Destroy(this.gameObject);
                 }

@@ -129,7 +129,7 @@ public class Tkuragelifesc : MonoBehaviour
 
                 if (t > 10)
                 {
-                    GameObject itempu = (GameObject)Instantiate(
+                    Instantiate(
                         item, transform.position, Quaternion.identity);
                     Object.Destroy(this.gameObject);
                 }

@@ -157,7 +157,7 @@ public class teki_gomorisc : MonoBehaviour {
 					this.GetComponent<Transform>().localPosition += new Vector3((8.7f - pos.x)/20, 0, 0);
 				}
 				if (t > 150){
-					Vector2 bloompos = (Vector2)bloomjiki.transform.position;
+					Vector2 bloompos = bloomjiki.transform.position;
 					this.GetComponent<Transform>().localPosition += new Vector3(0, (bloompos.y - pos.y)/110, 0);
 				}
 				if (t > 250){
@@ -270,8 +270,8 @@ public class teki_gomorisc : MonoBehaviour {
 						}else{
 							if (t % 30 == 0){
 								audioSource.PlayOneShot(otopi);
-								Vector2 tpos = (Vector2)transform.position;
-								Vector2 bloompos = (Vector2)bloomjiki.transform.position;
+								Vector2 tpos = transform.position;
+								Vector2 bloompos = bloomjiki.transform.position;
 								// Aims from the cannon mouth, 3.5 below the body, toward the
 								// player; the same offset is used when spawning.
 								neraiT = Mathf.Atan2(bloompos.y - (tpos.y-3.5f), bloompos.x - tpos.x)*Mathf.Rad2Deg;
@@ -325,8 +325,8 @@ public class teki_gomorisc : MonoBehaviour {
 						// Every 41-frame cycle fires a burst of four aimed shots; only the first
 						// plays a sound. Rounds 2 and later fire faster.
 						if (ta == 5 || ta == 10 || ta == 15  || ta == 20){
-							Vector2 tpos = (Vector2)transform.position;
-							Vector2 bloompos = (Vector2)bloomjiki.transform.position;
+							Vector2 tpos = transform.position;
+							Vector2 bloompos = bloomjiki.transform.position;
 							neraiT = Mathf.Atan2(bloompos.y - (tpos.y-3.5f), bloompos.x - tpos.x)*Mathf.Rad2Deg;
 							GameObject tamaa1 = (GameObject)GameObject.Instantiate(tamaa, transform.position + new Vector3(0f, -3.5f, 0), Quaternion.Euler(new Vector3(0, 0, neraiT)));	
 							if (te < 2){
@@ -430,8 +430,8 @@ public class teki_gomorisc : MonoBehaviour {
 						if (ta == 20){
 							ta = 0;
 							audioSource.PlayOneShot(otopi);
-							Vector2 tpos = (Vector2)transform.position;
-							Vector2 bloompos = (Vector2)bloomjiki.transform.position;
+							Vector2 tpos = transform.position;
+							Vector2 bloompos = bloomjiki.transform.position;
 							neraiT = Mathf.Atan2(bloompos.y - (tpos.y-3.5f), bloompos.x - tpos.x)*Mathf.Rad2Deg;
 							GameObject lazaO = (GameObject)GameObject.Instantiate(this.lazaO, transform.position + new Vector3(0f, -3.5f, 0), Quaternion.identity);
 							lazaO.GetComponent<lazaO>().nerai = neraiT;
@@ -496,7 +496,7 @@ public class teki_gomorisc : MonoBehaviour {
 
 
 				ta ++;
-				Vector2 pos2 = (Vector2)bloomjiki.transform.position;
+				Vector2 pos2 = bloomjiki.transform.position;
 				GetComponent<Transform>().localPosition += new Vector3(0, (pos2.y - pos.y)/90f, 0);
 				//変更できる値
 				if (ta == 18){
@@ -533,8 +533,8 @@ public class teki_gomorisc : MonoBehaviour {
 				ta ++;
 				if (ta > 50){
 					//狙い撃ち弾
-					Vector2 tpos = (Vector2)transform.position;
-					Vector2 bloompos = (Vector2)bloomjiki.transform.position;
+					Vector2 tpos = transform.position;
+					Vector2 bloompos = bloomjiki.transform.position;
 					neraiT = Mathf.Atan2(bloompos.y - tpos.y, bloompos.x - tpos.x)*Mathf.Rad2Deg;
 					// Five shots spread in 20-degree steps from the aimed angle plus kakuT, which
 					// starts at -40, giving -40, -20, 0, 20, 40 around the player; kakuT is then
@@ -580,8 +580,8 @@ public class teki_gomorisc : MonoBehaviour {
 					//変更できる値
 					ta ++;
 					if (ta == 38){
-						Vector2 tpos = (Vector2)transform.position;
-						Vector2 bloompos = (Vector2)bloomjiki.transform.position;
+						Vector2 tpos = transform.position;
+						Vector2 bloompos = bloomjiki.transform.position;
 						neraiT = Mathf.Atan2(bloompos.y - tpos.y, bloompos.x - tpos.x)*Mathf.Rad2Deg;
 						GameObject bakudanob = (GameObject)GameObject.Instantiate(bakudan, transform.position, Quaternion.identity);
 						bakudanob.GetComponent<bakudansc>().nerai = neraiT;
@@ -767,8 +767,8 @@ public class teki_gomorisc : MonoBehaviour {
 					GetComponent<Transform>().localPosition = new Vector3(x, y, 0);
 				}
 				if (kazu < 3 && ta % 50 == 0){
-					Vector2 tpos = (Vector2)transform.position;
-					Vector2 bloompos = (Vector2)bloomjiki.transform.position;
+					Vector2 tpos = transform.position;
+					Vector2 bloompos = bloomjiki.transform.position;
 					neraiT = Mathf.Atan2(bloompos.y - tpos.y, bloompos.x - tpos.x)*Mathf.Rad2Deg;
 						for (i = 1; i <= 3; i++){
 							GameObject tamaa1 = (GameObject)GameObject.Instantiate(tamaa, transform.position, Quaternion.Euler(new Vector3(0, 0, neraiT + kakuT)));
@@ -780,8 +780,8 @@ public class teki_gomorisc : MonoBehaviour {
 						kasokuT = 0;
 					}
 				if (kazu >= 3 && ta % 100 == 0){
-					Vector2 tpos = (Vector2)transform.position;
-					Vector2 bloompos = (Vector2)bloomjiki.transform.position;
+					Vector2 tpos = transform.position;
+					Vector2 bloompos = bloomjiki.transform.position;
 					neraiT = Mathf.Atan2(bloompos.y - tpos.y, bloompos.x - tpos.x)*Mathf.Rad2Deg;
 					for (ii = 1; ii <= 3; ii ++){
 						for (i = 1; i <= 3; i++){
@@ -848,11 +848,11 @@ public class teki_gomorisc : MonoBehaviour {
 					honoox1.GetComponent<honooX>().kaku = (118 + ran) * hi;
 					hi *= -1;
 				}
-				Vector2 jikipos = (Vector2)bloomjiki.transform.position;
+				Vector2 jikipos = bloomjiki.transform.position;
 				// Bombs are thrown only while the player is right of x = 5.5.
 				if (jikipos.x > 5.5 && ta % 80 == 0){ 
-					Vector2 tpos = (Vector2)transform.position;
-					Vector2 bloomposs = (Vector2)bloomjiki.transform.position;
+					Vector2 tpos = transform.position;
+					Vector2 bloomposs = bloomjiki.transform.position;
 					neraiT = Mathf.Atan2(bloomposs.y - tpos.y, bloomposs.x - tpos.x)*Mathf.Rad2Deg;
 					GameObject bakudanob = (GameObject)GameObject.Instantiate(bakudan, transform.position, Quaternion.identity);
 					bakudanob.GetComponent<bakudansc>().nerai = neraiT;
