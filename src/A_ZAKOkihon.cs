@@ -83,16 +83,16 @@ public class A_ZAKOkihon : MonoBehaviour {
 	}
  
 	void OnTriggerEnter(Collider syoa){
-		int tag1 = LayerMask.NameToLayer("syotto_a");
-		int tag2 = LayerMask.NameToLayer("syotto_b");
-		if(syoa.gameObject.layer == tag1 ){
+		int layera = LayerMask.NameToLayer("syotto_a");
+		int layerb = LayerMask.NameToLayer("syotto_b");
+		if(syoa.gameObject.layer == layera ){
 			life -= damea;
 			T_kurage_cube.GetComponent<SkinnedMeshRenderer>().material.color = new Color(1f,0.75f,0.75f,1.0f);
 			tdame = 1;
 		}
 		// Both checks are independent, so each layer applies its own damage: 3 for syotto_a, 2 for
 		// syotto_b.
-		if(syoa.gameObject.layer == tag2 ){
+		if(syoa.gameObject.layer == layerb ){
 			life -= dameb;
 			T_kurage_cube.GetComponent<SkinnedMeshRenderer>().material.color = new Color(1f,0.75f,0.75f,1.0f);
 			tdame = 1;
@@ -101,8 +101,8 @@ public class A_ZAKOkihon : MonoBehaviour {
  
 	void OnTriggerExit (Collider col) {
 		// 解説：レイヤー名は"kabe"
-		int jiki = LayerMask.NameToLayer ("kabe");
-		if(col.gameObject.layer == jiki){
+		int kabe = LayerMask.NameToLayer ("kabe");
+		if(col.gameObject.layer == kabe){
 			Destroy(gameObject);
 		}
 	}

@@ -58,11 +58,11 @@ public class Ehaato : MonoBehaviour {
  
 	}
  
-	void OnTriggerEnter (Collider syoa) {
+	void OnTriggerEnter (Collider col) {
 		// 解説：自機とオプションのどちらが触れても取得扱い
-		int tag1 = LayerMask.NameToLayer ("jiki");
-		int tag2 = LayerMask.NameToLayer ("op");
-		if(syoa.gameObject.layer == tag1 || syoa.gameObject.layer == tag2){
+		int layerjiki = LayerMask.NameToLayer ("jiki");
+		int layerop = LayerMask.NameToLayer ("op");
+		if(col.gameObject.layer == layerjiki || col.gameObject.layer == layerop){
  
 			// The life is read before the increment below, so the checks use the count from before
 			// pickup.

@@ -52,12 +52,12 @@ public class Ejueru : MonoBehaviour {
  
 	}
  
-	void OnTriggerEnter (Collider syoa) {
+	void OnTriggerEnter (Collider col) {
 		// 解説：自機とオプションのどちらが触れても取得扱い
-		int tag1 = LayerMask.NameToLayer ("jiki");
-		int tag2 = LayerMask.NameToLayer ("op");
+		int layerjiki = LayerMask.NameToLayer ("jiki");
+		int layerop = LayerMask.NameToLayer ("op");
 		// Every pickup gives 1000 points, no matter how many lives are left.
-		if(syoa.gameObject.layer == tag1 || syoa.gameObject.layer == tag2){
+		if(col.gameObject.layer == layerjiki || col.gameObject.layer == layerop){
  
 			// 解説：ファンファーレ
 			audioSource.PlayOneShot (otoa);

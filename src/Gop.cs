@@ -39,7 +39,7 @@ public class Gop : MonoBehaviour {
 	void Update () {
  
 		// 外部建物の状態保持
-		int korekore = gomori.GetComponent<teki_gomorisc>().keitai;
+		int gomorikeitai = gomori.GetComponent<teki_gomorisc>().keitai;
 		// 解説：自分の位置保持
 		Vector3 nakami2 = transform.position;
  
@@ -266,14 +266,14 @@ public class Gop : MonoBehaviour {
 			transform.localRotation = Quaternion.Euler(new Vector3(0f,rolly,0f));
  
 			// 解説：外部建物が状態40になったら奥行きを0にしてレーザー準備へ
-			if(korekore == 40){
+			if(gomorikeitai == 40){
 				transform.localRotation = Quaternion.Euler(new Vector3(0f,0f,0f));
 				// z is set to 0 so the laser lies in the play plane.
 				transform.localPosition = new Vector3(mmx,mmy,0f);
 				Gop0.GetComponent<MeshRenderer>().material.color = new Color(4f,4f,4f,1f);
 				keitai = 40;
 			}
-			if(korekore == 50){
+			if(gomorikeitai == 50){
 				transform.localRotation = Quaternion.Euler(new Vector3(0f,0f,0f));
 				Gop0.GetComponent<MeshRenderer>().material.color = new Color(4f,4f,4f,1f);
 				keitai = 50;
@@ -285,7 +285,7 @@ public class Gop : MonoBehaviour {
 			if(nakami2.x < 25f){
 				transform.localPosition += new Vector3(0.3f,0f,0f);
 			}
-			if(korekore == 52){
+			if(gomorikeitai == 52){
 				keitai = 0;
 			}
 			break;
@@ -299,7 +299,7 @@ public class Gop : MonoBehaviour {
 		}
  
 		// 解説：外部（建物）が誘爆したら自分はデストロイ
-		if(korekore >= 60){
+		if(gomorikeitai >= 60){
 			Destroy(gameObject); 
 		}
  
@@ -322,14 +322,14 @@ public class Gop : MonoBehaviour {
 	}
  
 	void OnTriggerEnter(Collider syoa){
-		int tag1 = LayerMask.NameToLayer("syotto_a");
-		int tag2 = LayerMask.NameToLayer("syotto_b");
-		if(syoa.gameObject.layer == tag1 ){
+		int layera = LayerMask.NameToLayer("syotto_a");
+		int layerb = LayerMask.NameToLayer("syotto_b");
+		if(syoa.gameObject.layer == layera ){
 			life -= damea;
 			 Gop0.GetComponent<MeshRenderer>().material.color = new Color(1f,0.8f,0.8f,1.0f);
 			tdame = 1;
 		}
-		if(syoa.gameObject.layer == tag2 ){
+		if(syoa.gameObject.layer == layerb ){
 			life -= dameb;
 			 Gop0.GetComponent<MeshRenderer>().material.color = new Color(1f,0.8f,0.8f,1.0f);
 			tdame = 1;

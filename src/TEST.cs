@@ -17,10 +17,10 @@ public class TEST : MonoBehaviour {
 		ta += 1;
  
 		if (ta % 60 == 0){
-			GameObject hidamaaa = (GameObject)Instantiate(honoox,transform.position,Quaternion.identity);
-			hidamaaa.GetComponent<honooX>().speed = 0.18f;
+			GameObject hidama = (GameObject)Instantiate(honoox,transform.position,Quaternion.identity);
+			hidama.GetComponent<honooX>().speed = 0.18f;
 			// hi flips sign each shot, so kaku alternates between 120 and -120.
-			hidamaaa.GetComponent<honooX>().kaku = 120 * hi;
+			hidama.GetComponent<honooX>().kaku = 120 * hi;
 			hi *= -1;
 		}
 	}

@@ -247,10 +247,10 @@ public class Tgaikotusc : MonoBehaviour {
 
 	void OnTriggerExit(Collider col) {
 
-		int layera = LayerMask.NameToLayer ("kabe");
+		int layerkabe = LayerMask.NameToLayer ("kabe");
 		// The enemy is destroyed when it leaves the kabe trigger, which clears it once it is off
 		// screen.
-		if (col.gameObject.layer == layera) {
+		if (col.gameObject.layer == layerkabe) {
 			Destroy (gameObject); 
 		}
 

@@ -46,7 +46,7 @@ public class Tken : MonoBehaviour
 
         // The parent's keitai drives this piece: 10 arms it, 11 orders the laser attack, 15 sends
         // it flying off alone.
-        int gomoripatan = gomori.GetComponent<teki_gomorisc>().keitai;
+        int gomorikeitai = gomori.GetComponent<teki_gomorisc>().keitai;
         Vector3 gomoripo = gomori.transform.position;
 
         // In states 0 to 15 the piece stays pinned 3 units above or below the parent (3*ban);
@@ -77,7 +77,7 @@ public class Tken : MonoBehaviour
 
                 // Clearing t, ta and rollz here lets the laser state start its timeline and
                 // rotation from zero.
-                if (gomoripatan == 11) //再召喚指令を受けた
+                if (gomorikeitai == 11) //再召喚指令を受けた
                 {
                     t = 0;
                     ta = 0;
@@ -91,7 +91,7 @@ public class Tken : MonoBehaviour
                     t = 0;
 
                     // 数減らす
-                    if (gomoripatan <= 15)
+                    if (gomorikeitai <= 15)
                     {
                         // The parent's kazu is raised by one for each piece destroyed while the
                         // parent is still in states up to 15.
@@ -109,7 +109,7 @@ public class Tken : MonoBehaviour
                 }
 
                 // 戰法俵が単発で飛んで行ったとき
-                if (gomoripatan == 15)
+                if (gomorikeitai == 15)
                 {
                     t = 0;
 
@@ -183,7 +183,7 @@ public class Tken : MonoBehaviour
                     t = 0;
 
                     // 数減らす
-                    if (gomoripatan <= 15)
+                    if (gomorikeitai <= 15)
                     {
                         gomori.GetComponent<teki_gomorisc>().kazu += 1;
                     }
@@ -195,7 +195,7 @@ public class Tken : MonoBehaviour
                 }
 
                 // 戰法俵が単発で飛んで行ったとき
-                if (gomoripatan == 15)
+                if (gomorikeitai == 15)
                 {
                     t = 0;
 
@@ -212,7 +212,7 @@ public class Tken : MonoBehaviour
                     = new Vector3(gomoripo.x, gomoripo.y + 3 * ban, gomoripo.z);
                 // Collider is enabled only when the parent reaches 10, so the piece can't be hit
                 // before then.
-                if (gomoripatan == 10)
+                if (gomorikeitai == 10)
                 {
                     GetComponent<BoxCollider>().enabled = true;
                     keitai = 10;

@@ -26,13 +26,13 @@ public class Tkurage : MonoBehaviour
     void Update()
     {
 
-        int gomoripatan = gomori.GetComponent<teki_gomorisc>().keitai;
+        int gomorikeitai = gomori.GetComponent<teki_gomorisc>().keitai;
 
         switch (keitai)
         {
             case 0:
                 // Collider is enabled only once the parent reaches 20, so it can't be hit earlier.
-                if (gomoripatan == 20)
+                if (gomorikeitai == 20)
                 {
                     GetComponent<SphereCollider>().enabled = true;
                     keitai = 10;
@@ -40,7 +40,7 @@ public class Tkurage : MonoBehaviour
                 break;
 
             case 10:
-                // On death this sets the parent to 26, so this same frame's gomoripatan (read
+                // On death this sets the parent to 26, so this same frame's gomorikeitai (read
                 // earlier) is not yet 26 and the retreat branch below doesn't run.
                 if (life <= 0)
                 {
@@ -58,7 +58,7 @@ public class Tkurage : MonoBehaviour
                 }
 
                 // If the parent reaches 26 some other way, the piece leaves without scoring.
-                if (gomoripatan == 26)
+                if (gomorikeitai == 26)
                 {
                     t = 0;
                     

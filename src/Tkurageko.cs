@@ -31,7 +31,7 @@ public class Tkurageko : MonoBehaviour
     void Update()
     {
         Vector3 pos = transform.position;
-        int gomoripatan = gomori.GetComponent<teki_gomorisc>().keitai;
+        int gomorikeitai = gomori.GetComponent<teki_gomorisc>().keitai;
 
         switch (keitai)
         {
@@ -81,7 +81,7 @@ public class Tkurageko : MonoBehaviour
                 if (life <= 0)
                 {
                     // 助っ人は数減らす
-                    if (gomoripatan == 15 || gomoripatan == 16)
+                    if (gomorikeitai == 15 || gomorikeitai == 16)
                     {
                         gomori.GetComponent<teki_gomorisc>().kazu += 1;
                     }
