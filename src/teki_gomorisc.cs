@@ -573,8 +573,8 @@ public class teki_gomorisc : MonoBehaviour {
 				break;
 
 
-			// Phase 11 returns to 10 after 290 frames; kazu is only ever reset in the code shown,
-			// so its bomb branch depends on something else setting it to 2.
+			// Phase 11 returns to 10 after 290 frames. kazu counts the destroyed Gop arms, which
+			// come out in phase 33, so the bomb branch needs two of them gone.
 			case 11: //ダメージ声
 				if (kazu == 2){
 					//変更できる値
